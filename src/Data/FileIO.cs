@@ -39,9 +39,7 @@ namespace QuariTra.Data
         }
         public virtual void Write(string fullpath)
         {
-            // OpenWrite does not truncate, so writing fewer bytes than the existing file leaves
-            // its old tail in place.
-            using (ShiftJisWriter sjw = new ShiftJisWriter(File.OpenWrite(fullpath)))
+            using (ShiftJisWriter sjw = new ShiftJisWriter(File.Create(fullpath)))
             {
                 this.Write(sjw);
             }
