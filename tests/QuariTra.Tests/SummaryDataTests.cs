@@ -57,11 +57,11 @@ namespace QuariTra.Tests
                 Assert.Equal("扉", read.Flags[1].FlagName);
                 Assert.True(read.Image.empty);
 
-                string text = read.ToString();
-                Assert.Contains(".ScenaName\n古城の謎\n@ScenaName", Normalize(text));
-                Assert.Contains(".Author\n作者\n@Author", Normalize(text));
-                Assert.Contains(".NeedCoupon\n＿１\n勇者\n@NeedCoupon", Normalize(text));
-                Assert.Contains(".Expression\n説明の一行目\n二行目\n@Expression", Normalize(text));
+                string text = Normalize(read.ToString());
+                Assert.Contains(".ScenaName\n古城の謎\n@ScenaName", text);
+                Assert.Contains(".Author\n作者\n@Author", text);
+                Assert.Contains(".NeedCoupon\n＿１\n勇者\n@NeedCoupon", text);
+                Assert.Contains(".Expression\n説明の一行目\n二行目\n@Expression", text);
             }
         }
 
