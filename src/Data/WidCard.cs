@@ -870,7 +870,7 @@ namespace QuariTra.Data
 		public WidCard(WidCard src)
 		{
 			widid = src.widid;
-			image = src.image;
+			image.baseBitmap = src.image.baseBitmap;
 			name = src.name;
 			numberANDversion = src.numberANDversion;
 			expression = src.expression;
@@ -883,17 +883,17 @@ namespace QuariTra.Data
 			resist = src.resist;
 			success = src.success;
 			visual = src.visual;
-			effectList = src.effectList;
+			effectList = new List<EffectData>(src.effectList);
 			add_avoid = src.add_avoid;
 			add_resist = src.add_resist;
 			add_armor = src.add_armor;
 			wav1 = src.wav1;
 			wav2 = src.wav2;
-			keyCode = src.keyCode;
+			keyCode = (string[])src.keyCode.Clone();
 			rarityANDfix = src.rarityANDfix;
 			scenarioName = src.scenarioName;
 			author = src.author;
-			eventList = src.eventList;
+			eventList = new List<EventData>(src.eventList);
 			hold = src.hold;
 			makeVersion = src.makeVersion;
 			levelORcount = src.levelORcount;

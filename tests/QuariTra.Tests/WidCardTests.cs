@@ -1,3 +1,4 @@
+using System.Drawing;
 using QuariTra.Data;
 using Xunit;
 
@@ -57,6 +58,27 @@ namespace QuariTra.Tests
                 Assert.Equal(1u, read.Level);
                 Assert.Equal(3u, read.SkillRemainUseCount);
             }
+        }
+
+        [Fact]
+        public void ChangingACopiedCardLeavesTheSourceAsItWas()
+        {
+            WidCard source = new WidCard(WidIDtype.CT_No3_Skill) { CardName = "剣技" };
+            source.Effects.Add(new EffectData());
+            source.Events.Add(new EventData(false));
+
+            WidCard copy = new WidCard(source);
+            copy.Effects.Clear();
+            copy.Events.Add(new EventData(false));
+            copy.KeyCode[4] = "リサイクル";
+            copy.Image.baseBitmap = new Bitmap(2, 2);
+
+            Assert.Single(source.Effects);
+            Assert.Single(source.Events);
+            Assert.False(source.IsRecycle);
+            Assert.Null(source.Image.baseBitmap);
+            Assert.Equal("剣技", copy.CardName);
+            Assert.Equal(2, copy.Events.Count);
         }
     }
 }
