@@ -221,7 +221,7 @@ namespace QuariTra.Data
                 count--;
             }
 
-            if (Version == 5)
+            if (Version == Const.DataVersion5)
             {
                 makeVersion = r.ReadUInt32();
             }
@@ -241,7 +241,7 @@ namespace QuariTra.Data
                 child.Write(w);
             }
 
-            if (Version == 5)
+            if (Version == Const.DataVersion5)
             {
                 w.Write(makeVersion);
             }

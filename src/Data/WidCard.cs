@@ -960,7 +960,7 @@ namespace QuariTra.Data
 
 				hold = r.ReadByte();
 
-				if (Version == 5)
+				if (Version == Const.DataVersion5)
 				{
 					makeVersion = r.ReadUInt32();
 				}
@@ -970,7 +970,7 @@ namespace QuariTra.Data
 
 			if (widid == (byte)WidIDtype.CT_No0_Beast)
 			{
-				if (Version == 5)
+				if (Version == Const.DataVersion5)
 				{
 					hutai = r.ReadByte();
 				}
@@ -1048,7 +1048,7 @@ namespace QuariTra.Data
 
 				w.Write(hold);
 
-				if (Version == 5)
+				if (Version == Const.DataVersion5)
 				{
 					w.Write(makeVersion);
 				}
@@ -1058,7 +1058,7 @@ namespace QuariTra.Data
 
 			if (widid == (byte)WidIDtype.CT_No0_Beast)
 			{
-				if (Version == 5)
+				if (Version == Const.DataVersion5)
 				{
 					w.Write(hutai);
 				}
