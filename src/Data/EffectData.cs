@@ -149,7 +149,7 @@ namespace QuariTra.Data
             get { return round; } 
             set {
                 // Values above the limit are clamped, not rejected: 1500 becomes 999.
-                if ((value <= Const.MaxEffectRound)) round = value;
+                if (value <= Const.MaxEffectRound) round = value;
                 else round = Const.MaxEffectRound;
             }
         }
@@ -158,11 +158,11 @@ namespace QuariTra.Data
         {
             get { return (uint)val; }
             set {
-                if ((value <= Const.MaxEffectValue))
+                if (value <= Const.MaxEffectValue)
                 {
                     // Zero is raised to 1, so Value never stores 0 through this setter; 150
                     // becomes 99.
-                    if ((value > 0)) val = (int)value;
+                    if (value > 0) val = (int)value;
                     else val = 1;
                 }
                 else
@@ -178,9 +178,9 @@ namespace QuariTra.Data
             get { return val; }
             set {
                 // Clamps to the range -10..10: -25 becomes -10, 12 becomes 10.
-                if ((value <= Const.MaxModifyMount))
+                if (value <= Const.MaxModifyMount)
                 {
-                    if ((value >= Const.MinModifyMount)) val = value;
+                    if (value >= Const.MinModifyMount) val = value;
                     else val = Const.MinModifyMount;
                 }
                 else
@@ -206,12 +206,12 @@ namespace QuariTra.Data
             nazo1_8 = r.ReadByte();
             version = r.ReadUInt32();
             attribute = r.ReadByte();
-            // Tab 8 (召喚) has no effect number; it stores a count then, if nonzero, one embedded
+            // The 召喚 tab has no effect number; it stores a count then, if nonzero, one embedded
             // card.
-            if ((tabNumber == 8))
+            if (EffectTab == 効果タブ.召喚)
             {
                 val = r.ReadInt32();
-                if ((val == 0)) return;
+                if (val == 0) return;
                 beast = new WidCard(WidIDtype.WidCard);
                 beast.Read(r);
                 return;
@@ -219,23 +219,23 @@ namespace QuariTra.Data
             effectNumber = r.ReadByte();
             // Tabs outside 0..8 read nothing after the effect number, so any later data is left
             // for the caller.
-            switch (tabNumber)
+            switch (EffectTab)
             {
-                case 0:
-                case 1:
+                case 効果タブ.生命力:
+                case 効果タブ.肉体:
                     valueKind = r.ReadByte();
                     val = r.ReadInt32();
                     break;
-                // Tabs 2, 6 and 7 carry only the effect number.
-                case 2:
-                case 6:
-                case 7:
+                // 技能, 消滅 and カード carry only the effect number.
+                case 効果タブ.技能:
+                case 効果タブ.消滅:
+                case 効果タブ.カード:
                     break;
-                case 3:
-                case 4:
+                case 効果タブ.精神:
+                case 効果タブ.魔法:
                     round = r.ReadUInt32();
                     break;
-                case 5:
+                case 効果タブ.能力:
                     val = r.ReadInt32();
                     round = r.ReadUInt32();
                     break;
@@ -248,30 +248,30 @@ namespace QuariTra.Data
             w.Write(version);
             w.Write(attribute);
             // Must mirror Read exactly; a null beast with nonzero val would throw here.
-            if ((tabNumber == 8))
+            if (EffectTab == 効果タブ.召喚)
             {
                 w.Write(val);
-                if ((val == 0)) return;
+                if (val == 0) return;
                 beast.Write(w);
                 return;
             }
             w.Write(effectNumber);
-            switch (tabNumber)
+            switch (EffectTab)
             {
-                case 0:
-                case 1:
+                case 効果タブ.生命力:
+                case 効果タブ.肉体:
                     w.Write(valueKind);
                     w.Write(val);
                     break;
-                case 2:
-                case 6:
-                case 7:
+                case 効果タブ.技能:
+                case 効果タブ.消滅:
+                case 効果タブ.カード:
                     break;
-                case 3:
-                case 4:
+                case 効果タブ.精神:
+                case 効果タブ.魔法:
                     w.Write(round);
                     break;
-                case 5:
+                case 効果タブ.能力:
                     w.Write(val);
                     w.Write(round);
                     break;
