@@ -26,7 +26,7 @@ namespace QuariTra.Data
         }
         public 判定対象 Target
         {
-            get { return (判定対象)(byte)(this.rangeANDsleep % 3); }
+            get { return (判定対象)(this.rangeANDsleep % 3); }
             // The current flag is read first so setting the target keeps it; enum values of 3 or
             // more would change the flag.
             set { this.rangeANDsleep = (byte)((byte)value + (this.SleeperFailer ? 0 : 3)); }

@@ -63,8 +63,8 @@ namespace QuariTra.Data
         /// <summary>マスクして重ね合わせ画像処理を処理するかどうかを取得または設定します。</summary>
         public bool MaskOn
         {
-            get { return (!(mask == 0)); }
-            set { mask = (byte)((value ? 1 : 0)); }
+            get { return mask != 0; }
+            set { mask = (byte)(value ? 1 : 0); }
         }
         /// <summary>セルの表示条件となるフラグの名称を取得または設定します。</summary>
         public string FlagName
@@ -75,8 +75,8 @@ namespace QuariTra.Data
         /// <summary>セルの現在の表示状態を取得または設定します。</summary>
         public bool Visible
         {
-            get { return (!(visible == 0)); }
-            set { visible = (byte)((value ? 1 : 0)); }
+            get { return visible != 0; }
+            set { visible = (byte)(value ? 1 : 0); }
         }
 
         public override string ToString()

@@ -206,9 +206,9 @@ namespace QuariTra.Data
         public override void Write(ShiftJisWriter w)
         {
             w.Write(Level);
-            w.Write((byte)attribute);
-            w.Write((byte)resist);
-            w.Write((byte)b2);
+            w.Write(attribute);
+            w.Write(resist);
+            w.Write(b2);
             w.Write(SuccessRate);
             w.Write(SoundFile);
             w.Write((byte)VisualEffect);

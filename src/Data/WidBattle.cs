@@ -57,8 +57,8 @@ namespace QuariTra.Data
         /// <summary>カードを未配置位置に配置するかどうかを取得または設定します。</summary>
         public bool CustomCardPosition
         {
-            get { return (!(custom == 0)); }
-            set { custom = (byte)((value ? 1 : 0)); }
+            get { return custom != 0; }
+            set { custom = (byte)(value ? 1 : 0); }
         }
         /// <summary>エネミーカードデータのリストを取得します。</summary>
         public List<EnemyData> Enemies

@@ -312,11 +312,11 @@ namespace QuariTra.Data
 		{
 			get
 			{
-				return (voice == 0) ? false : true;
+				return voice != 0;
 			}
 			set
 			{
-				voice = (byte)((value) ? 1 : 0);
+				voice = (byte)(value ? 1 : 0);
 			}
 		}
 
@@ -558,11 +558,11 @@ namespace QuariTra.Data
 		{
 			get
 			{
-				return (希少度)(byte)(rarityANDfix % Const.CardFixMarkOffset);
+				return (希少度)(rarityANDfix % Const.CardFixMarkOffset);
 			}
 			set
 			{
-				rarityANDfix = (byte)((byte)value + ((FixPossession)
+				rarityANDfix = (byte)((byte)value + (FixPossession
 					? 0 : Const.CardFixMarkOffset));
 			}
 		}
@@ -574,11 +574,11 @@ namespace QuariTra.Data
 		{
 			get
 			{
-				return (rarityANDfix / Const.CardFixMarkOffset == 0) ? true : false;
+				return rarityANDfix / Const.CardFixMarkOffset == 0;
 			}
 			set
 			{
-				rarityANDfix = (byte)((byte)Rarity + ((value) ?
+				rarityANDfix = (byte)((byte)Rarity + (value ?
 					0 : Const.CardFixMarkOffset));
 			}
 		}
@@ -631,11 +631,11 @@ namespace QuariTra.Data
 		{
 			get
 			{
-				return (hold == 0) ? false : true;
+				return hold != 0;
 			}
 			set
 			{
-				hold = (byte)((value) ? 1 : 0);
+				hold = (byte)(value ? 1 : 0);
 			}
 		}
 
@@ -676,11 +676,11 @@ namespace QuariTra.Data
 		{
 			get
 			{
-				return (hutai == 0) ? true : false;
+				return hutai == 0;
 			}
 			set
 			{
-				hutai = (byte)((value) ? 0 : 1);
+				hutai = (byte)(value ? 0 : 1);
 			}
 		}
 
