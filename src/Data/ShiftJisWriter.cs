@@ -29,7 +29,7 @@ namespace QuariTra.Data
                 this.Write((byte)0);
                 return;
             }
-            byte[] sjisStr = sjisEnc.GetBytes(value.ToCharArray());
+            byte[] sjisStr = sjisEnc.GetBytes(value);
             this.Write(sjisStr.Length + 1);
             this.Write(sjisStr);
             this.Write((byte)0);
@@ -44,7 +44,7 @@ namespace QuariTra.Data
                 this.Write(0);
                 return;
             }
-            byte[] sjisStr = sjisEnc.GetBytes(value.ToCharArray());
+            byte[] sjisStr = sjisEnc.GetBytes(value);
             this.Write(sjisStr.Length);
             this.Write(sjisStr);
         }
@@ -64,12 +64,12 @@ namespace QuariTra.Data
             {
                 // Must use the same encoding as the writes below so the prefix equals the bytes
                 // emitted.
-                length += sjisEnc.GetByteCount(str.ToCharArray()) + 2;
+                length += sjisEnc.GetByteCount(str) + 2;
             }
             this.Write(length);
             foreach (string str in value)
             {
-                byte[] sjisStr = sjisEnc.GetBytes(str.ToCharArray());
+                byte[] sjisStr = sjisEnc.GetBytes(str);
                 this.Write(sjisStr);
                 this.Write((byte)13);
                 this.Write((byte)10);
