@@ -923,10 +923,9 @@ namespace QuariTra.Data
 			visual = r.ReadByte();
 
 			uint effectCount = r.ReadUInt32();
-			EffectData ed = null;
 			while(effectCount > 0)
 			{
-				ed = new EffectData();
+				EffectData ed = new EffectData();
 				ed.Read(r);
 				Effects.Add(ed);
 				effectCount--;
@@ -949,10 +948,9 @@ namespace QuariTra.Data
 				author = r.ReadString();
 
 				uint eventCount = r.ReadUInt32();
-				EventData evd = null;
 				while (eventCount > 0)
 				{
-					evd = new EventData(false);
+					EventData evd = new EventData(false);
 					evd.Read(r);
 					Events.Add(evd);
 					eventCount--;
