@@ -278,7 +278,7 @@ namespace QuariTra.Data
 		/// <summary>
 		/// 身体的要素を取得、または設定します。
 		/// </summary>
-		public 身体的要素 BodyFacter
+		public 身体的要素 BodyFactor
 		{
 			get
 			{
@@ -293,7 +293,7 @@ namespace QuariTra.Data
 		/// <summary>
 		/// 精神的要素を取得、または設定します。
 		/// </summary>
-		public 精神的要素 MindFacter
+		public 精神的要素 MindFactor
 		{
 			get
 			{
