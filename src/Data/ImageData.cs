@@ -143,7 +143,6 @@ namespace QuariTra.Data
 
 			// 画像ファイルはもう必要ないので削除
 			tempFile.Delete();
-			tempFile = null;
 		}
 
 		/// <summary>
@@ -215,7 +214,6 @@ namespace QuariTra.Data
 			byte[] buf = System.IO.File.ReadAllBytes(tempPath);
 			w.Write(buf, 0, size);
 			File.Delete(tempPath);
-			buf = null;
 		}
 
 		#endregion
